@@ -25,6 +25,77 @@ namespace GateSetup
 	
 
 	//--------------------------------
+	// SetupForm, the main window
+	//--------------------------------
+	public partial class SetupForm : Form
+	{
+		public SetupForm()
+		{
+			InitializeComponent();
+		}
+
+		private void SetupForm_Load(object sender, EventArgs e)
+		{
+			System.Data.DataTable dTable = new System.Data.DataTable();
+			new DBConnection().getDataFromDevices().Fill(dTable);
+			foreach (System.Data.DataRow dr in dTable.Rows)
+			{
+				lstDevices.Items.Add(new ListViewItem(new string[] { dr["device_name"].ToString(), dr["ip_address"].ToString() }));
+			}
+			Global.GetColumnWidths(lstDevices, NorleRio.MyAppSettings.Default["SetupColumnWidth"]);
+		}
+
+		private void SetupForm_FormClosing(object sender, FormClosingEventArgs e)
+		{
+			Global.SetColumnWidths(lstDevices, "SetupColumnWidth");
+		}
+
+		private void btnSendSetup_Click(object sender, EventArgs e)
+		{
+			if (lstDevices.SelectedItems.Count == 0)
+			{
+				MessageBox.Show("Select a device first.");
+				return;
+			}
+			MessageBox.Show(SendSetup(lstDevices.SelectedItems[0].Text));
+		}
+
+		/// <summary>
+		/// Send a device its setup; returns the line to show
+		/// </summary>
+		internal string SendSetup(string deviceName)
+		{
+			NorleRio.SqlStmt stmt = Global.GetStmt();
+			stmt.Add("@device_name", deviceName);
+			stmt.DoSQLFormat("SELECT * FROM devices WHERE device_name = @device_name");
+			string ip = stmt.fetch("ip_address");
+			string setup = Global.BuildSetupString(stmt);
+			stmt.Close();
+
+			string reply;
+			string msg;
+			if (Global.SendCmd(ip, setup, out reply))
+			{
+				msg = deviceName + " replied: " + reply;
+			}
+			else
+			{
+				msg = "The unit at " + ip + " could not be reached.";
+			}
+			Global.messLog.Flush(msg);
+			return msg;
+		}
+
+		private void btnReports_Click(object sender, EventArgs e)
+		{
+			using (frmSelectReport frm = new frmSelectReport())
+			{
+				frm.ShowDialog(this);
+			}
+		}
+	}
+
+	//--------------------------------
 	// Global Class
 	//--------------------------------
 	class Global

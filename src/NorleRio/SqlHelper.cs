@@ -129,7 +129,7 @@ namespace NorleRio {
                         if (str.StartsWith("'") && str.EndsWith("'")) {
                             len -= 2;
                             if (len > LengthList[ndx]) 
-                                str = str.Substring(1, LengthList[ndx] + 1) + "'";
+                                str = str.Substring(0, LengthList[ndx] + 1) + "'";
                         } else {
                             if (len > LengthList[ndx]) 
                                 str = str.Substring(0, LengthList[ndx]);
