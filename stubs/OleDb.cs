@@ -8,7 +8,7 @@ using Mono.Data.Sqlite;
 
 namespace System.Data.OleDb
 {
-	public class OleDbConnection : IDisposable
+	public class OleDbConnection
 	{
 		internal SqliteConnection connection;
 
@@ -50,11 +50,6 @@ namespace System.Data.OleDb
 		public void Close()
 		{
 			connection.Close();
-		}
-
-		public void Dispose()
-		{
-			connection.Dispose();
 		}
 
 		// As Jet answers: a maximum length for text columns only, DBNull for the others.
