@@ -243,12 +243,15 @@ namespace GateSetup
                 }
 
                 // Closes this dialog once the chosen report returns, even if its date dialog was
-                // cancelled; on an exception the message is shown and the dialog stays open.
+                // cancelled; on an exception the message is shown and the dialog stays open with its
+                // buttons enabled again.
                 DialogResult = DialogResult.OK;
             }
             catch (Exception ex)
             {
                 MessageBox.Show("Error: " + ex.Message);
+                btnOk.Enabled = true;
+                btnCancel.Enabled = true;
             }
         }
     }

@@ -87,9 +87,9 @@ namespace NorleRio
 
             try
             {
-                // Reads a different layout than the DateTime overload of GetKeyDefault writes, and
-                // returns DateTime.MinValue on a missing key or a parse failure.
-                d = DateTime.ParseExact(GetKey(key), "yyMMdd_HHmmss", null);
+                // Reads the layout ChangeKey and AddKey write for DateTime, and returns
+                // DateTime.MinValue on a missing key or a parse failure.
+                d = DateTime.ParseExact(GetKey(key), "yyyyMMddHHmmss", null);
                     
             }
             catch

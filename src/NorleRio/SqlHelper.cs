@@ -4,6 +4,7 @@ using System.Text;
 using System.Data;
 using NorleRio;
 using System.Collections;
+using System.Globalization;
 
 namespace NorleRio {
     public class SqlHelper {
@@ -68,6 +69,8 @@ namespace NorleRio {
                 ColumnList.RemoveAt(ndx);
                 ValueList.RemoveAt(ndx);
                 QuotedList.RemoveAt(ndx);
+                if (ndx < CompareList.Count)
+                    CompareList.RemoveAt(ndx);
             }
         }
         public int Add(string colName, string value, bool quotes) {
@@ -84,7 +87,7 @@ namespace NorleRio {
                 ColumnList.Add(CheckCols(colName.ToLower()));
                 ValueList.Add(CheckVals(v, colName));
                 QuotedList.Add(quotes);
-                ndx = ColumnList.Count;
+                ndx = ColumnList.Count - 1;
             }
             return ndx;
         }
@@ -163,7 +166,7 @@ namespace NorleRio {
             return Add(colName, i.ToString(), false);
         }
         public int Add(string colName, double f) {
-            return Add(colName, f.ToString(), false);
+            return Add(colName, f.ToString(CultureInfo.InvariantCulture), false);
         }
         public int Add(string colName, bool b) {
             if (b)
@@ -226,7 +229,7 @@ namespace NorleRio {
                 ColumnList.Add(CheckCols(colName.ToLower()));
                 ValueList.Add(items);
                 QuotedList.Add(quotes);
-                ndx = ColumnList.Count;
+                ndx = ColumnList.Count - 1;
             }
             return ndx;
         }
@@ -258,7 +261,7 @@ namespace NorleRio {
                 else if (o is byte[]) return Add(colName, (byte[])o);
                 else if (o.GetType().IsValueType) {
                     try {
-                        return Add(colName, o.ToString(), false);
+                        return Add(colName, Convert.ToString(o, CultureInfo.InvariantCulture), false);
                     } catch { }
                 }
             }

@@ -38,8 +38,10 @@ namespace NorleRio
 			{
 				System.IO.File.Delete(Filename);
 			}
-			catch
+			catch (System.Exception e)
 			{
+				if (showMsg)
+					MessageBox.Show(e.Message);
 			}
 		}
 		/*-----------------------------------------------------------------*/
@@ -63,11 +65,11 @@ namespace NorleRio
 				{
 					// The suffix is always added to the original base name, so a taken report.txt
 					// leads to report_1.txt, then report_2.txt, never report_1_2.txt.
-					tFilename =
-						System.IO.Path.GetDirectoryName(tFilename) + @"\" +
+					tFilename = System.IO.Path.Combine(
+						System.IO.Path.GetDirectoryName(tFilename),
 						fname + "_" +
 						(idx++).ToString() +
-						System.IO.Path.GetExtension(tFilename);
+						System.IO.Path.GetExtension(tFilename));
 				}
 			}
 			try
@@ -81,10 +83,10 @@ namespace NorleRio
 			}
 			catch
 			{
+				tFilename = null;
 			}
 
-			// The chosen target name is returned even when the move failed and the error was
-			// swallowed.
+			// Null means the move failed; otherwise the name the file was moved to.
 			return tFilename;
 		}
 		/*-----------------------------------------------------------------*/

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using NorleRio;
 using Xunit;
@@ -18,6 +20,28 @@ namespace GateSetup.Tests
             query.Add("reader1pulse", 123456789);
             Assert.Equal("INSERT INTO devices (ip_address,def_text1,reader1pulse) VALUES ('abcdefghijklmno','" + new string('x', 50) + "',123456789)",
                 query.BuildCmd("devices", true));
+        }
+
+        [Fact]
+        public void SqlHelperWhereUsesTheIndexAddReturnsAndInvariantNumbers()
+        {
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                SqlHelper query = new SqlHelper();
+                int readers = query.Add("reader", new List<int> { 1, 2 });
+                int date = query.Add("trans_date", "2024-01-01");
+                query.Add("amount", 1.5);
+                query.Add("fee", 2.5m);
+                query.SetCompare(date, ">=");
+                Assert.Equal(query.FindIndex("reader"), readers);
+                Assert.Equal("reader in (1,2) and trans_date>='2024-01-01' and amount=1.5 and fee=2.5", query.BuildWhere());
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]
@@ -58,12 +82,15 @@ namespace GateSetup.Tests
             settings.PrinterName = "Front desk";
             settings.MonitorScreenWidth = 640;
             settings.ChangeKey("Barrier", true);
+            DateTime sent = new DateTime(2024, 3, 2, 14, 5, 9);
+            settings.ChangeKey("LastSent", sent);
             settings.Save();
 
             MyAppSettings fresh = new MyAppSettings("SettingsTest");
             Assert.Equal("Front desk", fresh.PrinterName);
             Assert.Equal(640, fresh.MonitorScreenWidth);
             Assert.True(fresh.GetKeyDefault("Barrier", false));
+            Assert.Equal(sent, fresh.GetKeyDateTime("LastSent"));
         }
 
         [Fact]
@@ -77,8 +104,9 @@ namespace GateSetup.Tests
             File.WriteAllText(Path.Combine(dir, "new.txt"), "new");
 
             string moved = myFile.Move(Path.Combine(dir, "new.txt"), target, true);
-            Assert.Equal(dir + "\\report_2.txt", moved);
-            Assert.Equal("new", File.ReadAllText(Path.Combine(dir, "report_2.txt")));
+            Assert.Equal(Path.Combine(dir, "report_2.txt"), moved);
+            Assert.Equal("new", File.ReadAllText(moved));
+            Assert.Null(myFile.Move(Path.Combine(dir, "missing.txt"), Path.Combine(dir, "other.txt"), true));
             Directory.Delete(dir, true);
         }
     }

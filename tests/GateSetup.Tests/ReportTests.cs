@@ -109,6 +109,27 @@ namespace GateSetup.Tests
         }
 
         [Fact]
+        public void ReportErrorLeavesTheDialogClosable()
+        {
+            TestData.Clear();
+            TestData.Insert("trans", "reader", 1, "card_number", "100", "trans_date", Day);
+            bool cancelEnabled = false;
+            TestData.ShowDialog(new frmSelectReport(), top =>
+            {
+                if (top is frmSelectReport)
+                {
+                    ((ComboBox)top.Controls["cboReport"]).SelectedIndex = 1;
+                    ((Button)top.Controls["btnOk"]).PerformClick();
+                    cancelEnabled = top.Controls["btnCancel"].Enabled;
+                    ((Button)top.Controls["btnCancel"]).PerformClick();
+                }
+                else
+                    top.Close();
+            });
+            Assert.True(cancelEnabled);
+        }
+
+        [Fact]
         public void LotUsageReportShowsFirstEntryPerCardAndDevice()
         {
             TestData.Clear();
