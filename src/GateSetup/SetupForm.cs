@@ -142,10 +142,9 @@ namespace GateSetup
 		/// </summary>
 		public static NorleRio.SqlStmt GetStmt()
 		{
-			string s = GetConnectionString;
 			NorleRio.SqlStmt stmt = new NorleRio.SqlStmt();
 			stmt.Mess = messLog;
-			stmt.ConnectionData = ConnectionString;
+			stmt.ConnectionData = GetConnectionString;
 			return stmt;
 		}
 
