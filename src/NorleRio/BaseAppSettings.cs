@@ -74,7 +74,7 @@ namespace NorleRio
             {
                 ss = _section.Settings[Key].Value;
             }
-            catch(Exception exc)
+            catch
             {
                 ss = null;
             }
@@ -110,7 +110,7 @@ namespace NorleRio
             {
                 ss = _section.Settings[Key].Value;
             }
-            catch(Exception exc)
+            catch
             {
                 AddKey(Key, Default);
                 ss = Default;
@@ -147,7 +147,7 @@ namespace NorleRio
             {
                 d = Convert.ToDouble(_section.Settings[Key].Value);
             }
-            catch(Exception exc)
+            catch
             {
                 d = Default;
                 AddKey(Key, Default);
@@ -176,7 +176,7 @@ namespace NorleRio
                 else
                     b = false;
             }
-            catch(Exception exc)
+            catch
             {
                 b = Default;
                 AddKey(Key, Default);
@@ -198,7 +198,7 @@ namespace NorleRio
                 // becomes "20240302140509".
                 d = DateTime.ParseExact(ss, "yyyyMMddHHmmss", null);
             }
-            catch(Exception exc)
+            catch
             {
                 d = Default;
                 AddKey(Key, Default);
