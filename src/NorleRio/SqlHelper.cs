@@ -406,13 +406,12 @@ namespace NorleRio {
             return BuildInsert(prefix, "VALUES", "");
         }
         public string BuildWhere(string prefix, string suffix) {
-            string com, str, and;
+            string com, str;
             StringBuilder qry = new StringBuilder("");
             if(prefix.Length > 0) qry.Append(prefix + " ");
             for (int i = 0; i < ColumnList.Count; ++i) {
                 if (i != 0) {
-                    and = "and";
-                    qry.Append(" " + and + " ");
+                    qry.Append(" and ");
                 }
                 if (ValueList[i] is ArrayList) {
                     ArrayList al = (ArrayList)ValueList[i];
