@@ -38,7 +38,7 @@ namespace GateSetup
             // Sentinel that differs from any real device name, so the first row always starts a
             // new group.
             string DevName = "xxxxXXX";
-            bool isDischarge = false;
+            bool reader2In = false;
 
             foreach (System.Data.DataRow dr1 in dTable.Rows)
             {
@@ -54,7 +54,7 @@ namespace GateSetup
                     Cmd.DoSQLFormat("SELECT * FROM devices WHERE device_name = '{0}'", DevName.Replace("'", "''"));
                     // When reader_2_in is set, reader 2 is the entry reader and reader 1 the exit;
                     // otherwise the roles swap.
-                    isDischarge = Cmd.tfetch("reader_2_in");
+                    reader2In = Cmd.tfetch("reader_2_in");
                 }
 
                 System.Data.DataRow[] dr3 = new System.Data.DataRow[0];
@@ -70,7 +70,7 @@ namespace GateSetup
 
                 // An exit reading removes the card from the device's in-lot set; an entry is kept
                 // only if the card is not already there, so the earliest unmatched entry wins.
-                if ((int)dr1["reader"] == (isDischarge ? 1 : 2))
+                if ((int)dr1["reader"] == (reader2In ? 1 : 2))
                 {
                     foreach (System.Data.DataRow dr4 in dr3)
                     {
@@ -122,7 +122,7 @@ namespace GateSetup
                     System.Data.DataTable dTable3 = dTable.Clone();
 
                     string DevName = "xxxxXXX";
-                    bool isDischarge = false;
+                    bool reader2In = false;
 
                     foreach (System.Data.DataRow dr1 in dTable.Rows)
                     {
@@ -133,7 +133,7 @@ namespace GateSetup
                             dTable2 = dTable.Clone();
                             DevName = (string)dr1["device_name"];
                             Cmd.DoSQLFormat("SELECT * FROM devices WHERE device_name = '{0}'", DevName.Replace("'", "''"));
-                            isDischarge = Cmd.tfetch("reader_2_in");
+                            reader2In = Cmd.tfetch("reader_2_in");
                         }
                         System.Data.DataRow[] dr3 = new System.Data.DataRow[0];
                         try
@@ -145,7 +145,7 @@ namespace GateSetup
                         }
 
                         // Entry reader only, and only once per card per device.
-                        if ((int)dr1["reader"] == (isDischarge ? 2 : 1) && dr3.Length == 0)
+                        if ((int)dr1["reader"] == (reader2In ? 2 : 1) && dr3.Length == 0)
                         {
                             dTable2.Rows.Add(dr1.ItemArray);
                             dTable2.AcceptChanges();
